@@ -23,6 +23,7 @@ public class ExampleScene
 
         var canvas = Add("Canvas", null);
         left = Add("Left", canvas);
+        left.transform.localPosition = Vector3.up * -300;
         move.scroll = Joystick(left);
         right = Add("right", canvas);
         rotate.scroll_right = Joystick(right);

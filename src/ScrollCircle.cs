@@ -69,10 +69,10 @@ public class ScrollCircle : ScrollRect, IPointerDownHandler, IPointerUpHandler
         
         Vector2 touchPosition = eventData.position;
         Vector2 localPosition;
-        // Converts the touch point into the joystick's local space, then moves the whole joystick
+        // Converts the touch point into the parent's local space, then moves the whole joystick
         // there.
         RectTransformUtility.ScreenPointToLocalPointInRectangle(
-            transform as RectTransform,
+            transform.parent as RectTransform,
             touchPosition,
             eventData.pressEventCamera,
             out localPosition

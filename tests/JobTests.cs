@@ -16,18 +16,18 @@ public class JobTests
     {
         var stick = scene.left.GetComponent<ScrollCircle>();
         var touch = Touch(30, 40);
-        (float, float, float, float) Shown() => (scene.left.transform.position.x, stick.image.color.a, stick.image1.color.a, stick.output.y);
+        (float, float, float, float) Shown() => (scene.left.transform.position.y, stick.image.color.a, stick.image1.color.a, stick.output.y);
         stick.OnPointerDown(touch);
         stick.OnDrag(touch);
         scene.Frames(1);
-        Assert.Equal((30f, 0.2f, 1f, 0.4f), Shown());
+        Assert.Equal((40f, 0.2f, 1f, 0.4f), Shown());
         stick.OnDrag(Touch(300, 400));
         scene.Frames(1);
         Assert.Equal(0.8f, stick.output.y, 4);
         stick.OnEndDrag(touch);
         stick.OnPointerUp(touch);
         scene.Frames(1);
-        Assert.Equal((0f, 0f, 0f, 0f), Shown());
+        Assert.Equal((-300f, 0f, 0f, 0f), Shown());
     }
 
     [Fact]

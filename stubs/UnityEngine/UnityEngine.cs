@@ -194,7 +194,6 @@ public class CharacterController : Component
 
 public static class Input
 {
-    // Filled by the host.
     public static Dictionary<string, float> axes = new();
 
     public static float GetAxis(string axisName) => axes.GetValueOrDefault(axisName);
